@@ -90,6 +90,11 @@ namespace BelvaLia.Controllers
             {
                 RadarSystem.SetPlayer(playerController);
             }
+
+            if (UiGameController)
+            {
+                UiGameController.SetPlayer(playerController);
+            }
             
             if (OnAddPlayer != null)
             {
@@ -106,6 +111,11 @@ namespace BelvaLia.Controllers
             if (RadarSystem)
             {
                 RadarSystem.DeletePlayer(playerController);
+            }
+
+            if (UiGameController)
+            {
+                UiGameController.DeletePlayer(playerController);
             }
 
             if (OnDestroyPlayer != null)

@@ -1,3 +1,4 @@
+using BelvaLia.PhysicsModel;
 using BelvaLia.Weapons;
 using BelvaLia.Weapons.Alarm;
 using UnityEngine;
@@ -17,6 +18,8 @@ namespace BelvaLia.Controllers
         public Text HeigthUpView;
         public Text HeigthView;
         public Text EngineForceView;
+        [HideInInspector]
+        public HelicopterPhysicsModel HelicopterPhysicsModel;
         [HideInInspector]
         public WeaponController WeaponController;
 
@@ -56,6 +59,7 @@ namespace BelvaLia.Controllers
             WeaponController = player.GetComponentInChildren<WeaponController>();
             WeaponAlarm= player.GetComponentInChildren<WeaponAlarm>();
             PlayerDamageManager= player.GetComponentInChildren<PlayerDamageManager>();
+            HelicopterPhysicsModel = player.GetComponentInChildren<HelicopterPhysicsModel>();
 
             if (!WeaponController)
             {
@@ -194,6 +198,14 @@ namespace BelvaLia.Controllers
         // Update is called once per frame
         void Update()
         {
+            if (HelicopterPhysicsModel)
+            {
+                UpDragView.text = HelicopterPhysicsModel.UpDrag.ToString("0.00");
+                HeigthUpView.text = HelicopterPhysicsModel.HeigthUp.ToString("0.00");
+                HeigthView.text = HelicopterPhysicsModel.DistanceToGround.ToString("0.00");
+                EngineForceView.text = HelicopterPhysicsModel.EngineForce.ToString("0.00");
+            }
+
             if (WeaponController == null)
             {
                 return;
@@ -206,7 +218,7 @@ namespace BelvaLia.Controllers
         //KPI Panel
         void ShowInfoPanel(bool isShow)
         {
-            EngineForceView.gameObject.SetActive(!isShow);
+            EngineForceView.gameObject.SetActive(isShow);
         }
 
         public void ShowInfo()
@@ -221,6 +233,7 @@ namespace BelvaLia.Controllers
 
         public void RestartGame()
         {
+            GameController.runtime.CreateNewPlayer();
         }
     }
 }

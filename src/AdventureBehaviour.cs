@@ -1,0 +1,18 @@
+using System;
+using UnityEngine;
+
+namespace BelvaLia.Controllers
+{
+    public class AdventureBehaviour : MonoBehaviour
+    {
+        public Action<AdventureBehaviour> OnDestroyAction;
+
+        void OnDestroy()
+        {
+            if (OnDestroyAction != null)
+            {
+                OnDestroyAction(this);
+            }
+        }
+    }
+}

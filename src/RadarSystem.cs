@@ -1,0 +1,28 @@
+using UnityEngine;
+
+namespace BelvaLia.Controllers.Radar
+{
+    // A top-down radar: it stays straight over the player at its own height.
+    public class RadarSystem : MonoBehaviour, IPlayerGhost
+    {
+        Transform target;
+
+        public void SetPlayer(PlayerController player)
+        {
+            target = player.transform;
+        }
+
+        public void DeletePlayer(PlayerController player)
+        {
+            target = null;
+        }
+
+        void LateUpdate()
+        {
+            if (target)
+            {
+                transform.position = new Vector3(target.position.x, transform.position.y, target.position.z);
+            }
+        }
+    }
+}
