@@ -15,7 +15,7 @@ public static class Scene
     static T Make<T>(string name, GameObject parent = null) where T : Component, new()
     {
         var gameObject = new GameObject(name);
-        gameObject.transform.SetParent(parent?.transform);
+        gameObject.transform.parent = parent?.transform;
         return gameObject.AddComponent<T>();
     }
 
@@ -31,7 +31,7 @@ public static class Scene
         Engine.Reset();
         Make<InputController>("Input");
         Make<FollowTargetCamera>("Camera");
-        Make<RadarSystem>("Radar").transform.position = new Vector3(0, 50, 0);
+        Make<RadarSystem>("Radar");
         var ui = Make<UIGameController>("HUD");
         foreach (var field in typeof(UIGameController).GetFields())
         {
@@ -49,14 +49,11 @@ public static class Scene
         prefab.AddComponent<HelicopterPhysicsModel>();
         player.WeaponController = prefab.AddComponent<WeaponController>();
         prefab.AddComponent<Weapon>().WeaponType = WeaponType.WeaponMinigun;
-        var rocket = prefab.AddComponent<Weapon>();
-        rocket.WeaponType = WeaponType.WeaponRocket;
-        rocket.AmmoMax = 4;
+        prefab.AddComponent<Weapon>().AmmoMax = 4;
         prefab.AddComponent<WeaponAlarm>();
         prefab.AddComponent<PlayerDamageManager>();
         player.MainRotorController = Make<RotorController>("MainRotor", prefab);
         player.SubRotorController = Make<RotorController>("TailRotor", prefab);
-        player.SubRotorController.Axis = new Vector3(1, 0, 0);
         player.ExhaustController = Make<ExhaustController>("Exhaust", prefab);
         player.DustAirController = Make<DustAirController>("Dust", prefab);
         player.HelicopterSound = Make<HelicopterSoundController>("Sound", prefab);
@@ -73,8 +70,7 @@ public static class Program
     public static void Main()
     {
         Scene.Build();
-        string line;
-        while ((line = Console.ReadLine()) != null)
+        for (string line; (line = Console.ReadLine()) != null;)
             Console.WriteLine(Run(line));
     }
 
@@ -98,9 +94,9 @@ public static class Program
             alarm.RadarAlarm(command.EndsWith("on"));
         else if (alarm && command is "rocket on" or "rocket off")
             alarm.RocketAlarm(command.EndsWith("on"));
-        else if (int.TryParse(words[0], out var frames) && words.Skip(1).All(word => Enum.TryParse(word, true, out KeyCode key) && Enum.IsDefined(key)))
+        else if (int.TryParse(words[0], out var frames) && words.Skip(1).All(Enum.GetNames<KeyCode>().Contains))
         {
-            Input.held = words.Skip(1).Select(word => Enum.Parse<KeyCode>(word, true)).ToHashSet();
+            Input.held = words.Skip(1).Select(Enum.Parse<KeyCode>).ToHashSet();
             for (var i = 0; i < frames; i++)
                 Engine.Frame();
         }
@@ -108,8 +104,7 @@ public static class Program
             return "cannot do: " + line;
 
         var helicopter = UnityEngine.Object.FindObjectOfType<HelicopterPlayerController>();
-        var model = helicopter?.PhysicsModel as HelicopterPhysicsModel;
-        return (helicopter ? $"helicopter {helicopter.transform.position} engine {model.EngineValue:0.00} rotors {helicopter.MainRotorController.RotarSpeed:0.0}/{helicopter.SubRotorController.RotarSpeed:0.0} dust {Shown(helicopter.DustAirController.gameObject)} pitch {helicopter.HelicopterSound.GetComponent<AudioSource>().pitch:0.00}" : "no helicopter")
+        return (helicopter ? $"helicopter {helicopter.transform.position} engine {((HelicopterPhysicsModel)helicopter.PhysicsModel).EngineValue:0.00} rotors {helicopter.MainRotorController.RotarSpeed:0.0}/{helicopter.SubRotorController.RotarSpeed:0.0} dust {Shown(helicopter.DustAirController.gameObject)} pitch {helicopter.HelicopterSound.GetComponent<AudioSource>().pitch:0.00}" : "no helicopter")
             + $" | HUD {Shown(ui.PlayerUI)} HP {ui.HpValueText.text} ({ui.HpIcon.fillAmount:0.00}) {ui.WeaponIcon.sprite?.name} {ui.BulletCount.text} reload {ui.ReloadProcess.fillAmount:0.00} radar {Shown(ui.EnemyRadarAlarm)}"
             + $" rocket {Shown(ui.RocketAlarm)} flight {ui.UpDragView.text} {ui.HeigthUpView.text} {ui.HeigthView.text} {ui.EngineForceView.text} {Shown(ui.EngineForceView.gameObject)}";
     }

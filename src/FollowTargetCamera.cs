@@ -26,9 +26,7 @@ namespace BelvaLia.Controllers
         void LateUpdate()
         {
             if (target)
-            {
                 transform.position = target.position + Offset;
-            }
         }
     }
 }

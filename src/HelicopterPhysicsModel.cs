@@ -12,16 +12,17 @@ namespace BelvaLia.PhysicsModel
 
         public override void ApplyPhysicActions(List<ActionCode> actionCodes)
         {
+            float step = Time.deltaTime;
             if (actionCodes.Contains(ActionCode.EngineUp))
-                EngineValue = Mathf.MoveTowards(EngineValue, 1, EngineRate * Time.deltaTime);
+                EngineValue = Mathf.MoveTowards(EngineValue, 1, EngineRate * step);
             if (actionCodes.Contains(ActionCode.EngineDown))
-                EngineValue = Mathf.MoveTowards(EngineValue, 0, EngineRate * Time.deltaTime);
-            EngineForce = Mathf.MoveTowards(EngineForce, EngineValue, SpoolRate * Time.deltaTime);
+                EngineValue = Mathf.MoveTowards(EngineValue, 0, EngineRate * step);
+            EngineForce = Mathf.MoveTowards(EngineForce, EngineValue, SpoolRate * step);
             UpDrag = EngineForce * Lift - Gravity;
-            HeigthUp += (UpDrag - HeigthUp * Damping) * Time.deltaTime;
+            HeigthUp += (UpDrag - HeigthUp * Damping) * step;
 
-            Vector3 position = Target.position;
-            position.y += HeigthUp * Time.deltaTime;
+            var position = Target.position;
+            position.y += HeigthUp * step;
             if (position.y <= 0)
             {
                 position.y = 0;

@@ -24,9 +24,7 @@ namespace BelvaLia.Controllers
         protected virtual void Initialize()
         {
             if (!PhysicsModel)
-            {
                 PhysicsModel = GetComponent<BasePhysicsModel>();
-            }
         }
 
         protected virtual void Processing()

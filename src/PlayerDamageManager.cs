@@ -5,8 +5,7 @@ namespace BelvaLia.Weapons
 {
     public class PlayerDamageManager : MonoBehaviour
     {
-        public float MaxHP = 100;
-        public float HP;
+        public float MaxHP = 100, HP;
         public Action<float> OnHPChanged;
 
         void Awake()
@@ -22,9 +21,7 @@ namespace BelvaLia.Weapons
                 OnHPChanged(HP / MaxHP);
             }
             if (HP == 0)
-            {
                 Destroy(gameObject);
-            }
         }
     }
 }

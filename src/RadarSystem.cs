@@ -2,7 +2,6 @@ using UnityEngine;
 
 namespace BelvaLia.Controllers.Radar
 {
-    // A top-down radar: it stays straight over the player at its own height.
     public class RadarSystem : MonoBehaviour, IPlayerGhost
     {
         Transform target;
@@ -20,9 +19,7 @@ namespace BelvaLia.Controllers.Radar
         void LateUpdate()
         {
             if (target)
-            {
                 transform.position = new Vector3(target.position.x, transform.position.y, target.position.z);
-            }
         }
     }
 }

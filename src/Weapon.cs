@@ -4,14 +4,12 @@ namespace BelvaLia.Weapons
 {
     public enum WeaponType { Standard, WeaponMinigun, WeaponMortar, WeaponMiniRocket, WeaponRocket, WeaponBomb }
 
-    // ReloadingProcess is 1 when the last round leaves and falls to 0 over ReloadTime.
+    // ReloadingProcess falls from 1 to 0 over ReloadTime after the last round.
     public class Weapon : MonoBehaviour
     {
         public WeaponType WeaponType;
-        public int AmmoMax = 30;
-        public int Ammo;
-        public float ReloadTime = 2;
-        public float ReloadingProcess;
+        public int AmmoMax = 30, Ammo;
+        public float ReloadTime = 2, ReloadingProcess;
 
         void Awake()
         {

@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace BelvaLia.Weapons.Alarm
 {
-    // What an enemy radar's lock and a rocket on its way call.
+    // Called by an enemy radar's lock and a rocket on its way.
     public class WeaponAlarm : MonoBehaviour
     {
         public Action<bool> OnRadarAlarm;

@@ -12,7 +12,7 @@ namespace UnityEngine
         public string name;
         internal bool destroyed;
 
-        public static implicit operator bool(Object o) => !ReferenceEquals(o, null) && !o.destroyed;
+        public static implicit operator bool(Object o) => o is not null && !o.destroyed;
         public static bool operator ==(Object a, Object b) => a ? ReferenceEquals(a, b) : !b;
         public static bool operator !=(Object a, Object b) => !(a == b);
 
@@ -21,7 +21,7 @@ namespace UnityEngine
         public static T Instantiate<T>(T original) where T : Object
         {
             var map = new Dictionary<Object, Object>();
-            var root = Clone(original as GameObject ?? (original as Component).gameObject, map);
+            var root = Clone((original as Component).gameObject, map);
             foreach (var o in map.Values)
                 for (var t = o.GetType(); t != null; t = t.BaseType)
                     foreach (var f in t.GetFields(Engine.All))
@@ -116,15 +116,10 @@ namespace UnityEngine
 
         internal void Send(string message)
         {
-            for (var t = GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
-            {
-                var method = t.GetMethod(message, Engine.All);
-                if (method != null)
-                {
-                    method.Invoke(this, null);
-                    return;
-                }
-            }
+            var type = GetType();
+            while (type != typeof(MonoBehaviour) && type.GetMethod(message, Engine.All) == null)
+                type = type.BaseType;
+            type.GetMethod(message, Engine.All)?.Invoke(this, null);
         }
     }
 
@@ -136,7 +131,6 @@ namespace UnityEngine
         internal IEnumerable<Transform> children => Engine.objects.Select(g => g.transform).Where(t => t.parent == this);
 
         public void Rotate(Vector3 eulers) => rotation.eulerAngles = rotation.eulerAngles + eulers;
-        public void SetParent(Transform p) => parent = p;
     }
 
     public static class Engine
@@ -151,10 +145,6 @@ namespace UnityEngine
         {
             objects.Clear();
             invokes.Clear();
-            awoken.Clear();
-            started.Clear();
-            Input.held.Clear();
-            Time.time = 0;
         }
 
         public static void Frame()
@@ -167,10 +157,8 @@ namespace UnityEngine
                     i.Item2.Send(i.Item3);
             }
             var live = Live.OfType<MonoBehaviour>().ToList();
-            foreach (var m in live.Where(m => m && started.Add(m)))
-                m.Send("Start");
-            foreach (var message in new[] { "Update", "LateUpdate" })
-                foreach (var m in live.Where(m => m))
+            foreach (var message in new[] { "Start", "Update", "LateUpdate" })
+                foreach (var m in live.Where(m => m && (message != "Start" || started.Add(m))))
                     m.Send(message);
         }
     }
