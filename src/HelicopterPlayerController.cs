@@ -26,36 +26,36 @@ namespace BelvaLia.Controllers
         {
             // Requires PhysicsModel to be a HelicopterPhysicsModel; any other type throws
             // InvalidCastException every update.
-            HelicopterPhysicsModel hvcl = (HelicopterPhysicsModel) this.PhysicsModel;
+            HelicopterPhysicsModel model = (HelicopterPhysicsModel) this.PhysicsModel;
             if (MainRotorController != null)
             {
                 // The main rotor turns at twice the tail rotor's rate. For example, EngineForce
                 // 0.5 gives 20 here and 10 below.
-                MainRotorController.RotarSpeed = hvcl.EngineForce * 40;
+                MainRotorController.RotarSpeed = model.EngineForce * 40;
             }
 
             if (SubRotorController != null)
             {
-                SubRotorController.RotarSpeed = hvcl.EngineForce * 20;
+                SubRotorController.RotarSpeed = model.EngineForce * 20;
             }
 
             //exhaust control
             if (ExhaustController != null)
             {
-                ExhaustController.VisualizeExhaustAir( hvcl.EngineValue );
+                ExhaustController.VisualizeExhaustAir( model.EngineValue );
             }
             
             //sound control
             if (HelicopterSound != null)
             {
-                HelicopterSound.ProgressAudio( hvcl.EngineValue );
+                HelicopterSound.ProgressAudio( model.EngineValue );
             }
 
             //dust control
             if (DustAirController != null)
             {
-                DustAirController.ProgressEngineValue(hvcl.EngineValue);
-                DustAirController.VisualizeDustGround(hvcl.DistanceToGround, hvcl.PointToGround);
+                DustAirController.ProgressEngineValue(model.EngineValue);
+                DustAirController.VisualizeDustGround(model.DistanceToGround, model.PointToGround);
             }
             
         }
